@@ -89,6 +89,9 @@ public class GamePlayController : MonoBehaviour {
 		// The weapon manager is found by tag, so exactly one object with that tag must exist
 		// before this runs.
 		tempForReferenceGO = GameObject.FindGameObjectWithTag ("WeaponManager");
+		foreach(GameObject button in new GameObject[] {pauseButton, resumeButton, replayButton, mainMenuButton, changeWeaponButton, zoomButton, player1Button, player2Button, player3Button, player4Button, mainMenuFromLosePanel, mainMenuFromLevelUp, nextLevelButton, retryLevelButton, ImageCaptureButton})
+			UIEventListener.Get(button).onClick += MyClick;
+		UIEventListener.Get(shootButton).onPress += MyPress;
 	}
 
 	public GameObject[] playerUnderAttackSprite;
@@ -391,13 +394,11 @@ public class GamePlayController : MonoBehaviour {
 	}
 
 		/// <summary>
-		/// The argument is overwritten with 100, so every call fully heals all four guards and the
-		/// target whatever value is sent.
+		/// Heals the four guards and the target by the amount sent, each capped at 100.
 		/// </summary>
 		void AddHealth(float health)
 		{
 				
-				health = 100;
 				player1Health = player1Health + health;
 				if (player1Health > 100) 
 						player1Health = 100;

@@ -8,11 +8,10 @@ public class PlaySound : MonoBehaviour {
 	public GameObject soundOffButton;
 	void Start () {
 		Audiosource = transform.GetComponent<AudioSource> ();
-		// Once the defaults exist, Sound is reset to 1 on every start.
+		// Once the defaults exist, the saved Sound choice is kept and its button shown.
 		if (PlayerPrefs.GetInt ("SoundSet") == 1) {
-			PlayerPrefs.SetInt("Sound",1);
-			soundOnButton.SetActive(false);
-			soundOffButton.SetActive(true);
+			soundOnButton.SetActive(PlayerPrefs.GetInt("Sound") == 1);
+			soundOffButton.SetActive(PlayerPrefs.GetInt("Sound") != 1);
 		}
 		else
 		if(PlayerPrefs.GetInt("Sound") == 1)

@@ -44,13 +44,13 @@ public class Tank2Script : MonoBehaviour {
 	{
 		// The target is matched by exact name; any other name deals no damage.
 		if (targetToLookAt.name == "Player1Position") {
-			GameObject.FindGameObjectWithTag ("GamePlayController").SendMessage ("Player1Damaged", 0.3, SendMessageOptions.DontRequireReceiver);
+			GameObject.FindGameObjectWithTag ("GamePlayController").SendMessage ("Player1Damaged", 0.3f, SendMessageOptions.DontRequireReceiver);
 		} else if (targetToLookAt.name == "Player2Position") {
-			GameObject.FindGameObjectWithTag ("GamePlayController").SendMessage ("Player2Damaged", 0.3, SendMessageOptions.DontRequireReceiver);
+			GameObject.FindGameObjectWithTag ("GamePlayController").SendMessage ("Player2Damaged", 0.3f, SendMessageOptions.DontRequireReceiver);
 		} else if (targetToLookAt.name == "Player3Position") {
-			GameObject.FindGameObjectWithTag ("GamePlayController").SendMessage ("Player3Damaged", 0.3, SendMessageOptions.DontRequireReceiver);
+			GameObject.FindGameObjectWithTag ("GamePlayController").SendMessage ("Player3Damaged", 0.3f, SendMessageOptions.DontRequireReceiver);
 		} else if (targetToLookAt.name == "Player4Position") {
-			GameObject.FindGameObjectWithTag ("GamePlayController").SendMessage ("Player4Damaged", 0.3, SendMessageOptions.DontRequireReceiver);
+			GameObject.FindGameObjectWithTag ("GamePlayController").SendMessage ("Player4Damaged", 0.3f, SendMessageOptions.DontRequireReceiver);
 		}
 	}
 	void RocketHitOnTank ()
