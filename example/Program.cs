@@ -15,37 +15,40 @@ static class Program {
 			var word = line.Split (' ', StringSplitOptions.RemoveEmptyEntries);
 			if (word.Length == 0)
 				continue;
-			try {
-				Run (word);
-			} catch (Exception e) {
-				Console.WriteLine ("Error: " + e.Message);
-			}
+			float seconds;
+			if (word[0] == "wait" && float.TryParse (word[word.Length - 1], NumberStyles.Float, CultureInfo.InvariantCulture, out seconds))
+				Engine.Run (seconds);
+			else
+				Engine.Frame (() => Run (word));
 		}
 	}
 
+	// Runs as the frame's input, after its Start calls.
 	static void Run (string[] word) {
 		var name = string.Join (" ", word.Skip (1));
-		switch (word[0]) {
-		case "click": Find (name).SendMessage ("OnClick", SendMessageOptions.DontRequireReceiver); break;
-		case "press": Find (name).SendMessage ("OnPress", true, SendMessageOptions.DontRequireReceiver); break;
-		case "release": Find (name).SendMessage ("OnPress", false, SendMessageOptions.DontRequireReceiver); break;
-		case "key": Engine.Hold (Enum.Parse<KeyCode> (word[1], true)); break;
-		case "wait": Engine.Run (Number (word[1])); return;
-		case "hit":
-			GameObject one = Find (word[1]), other = Find (word[2]);
-			one.SendMessage ("OnCollisionEnter", new Collision { gameObject = other }, SendMessageOptions.DontRequireReceiver);
-			other.SendMessage ("OnCollisionEnter", new Collision { gameObject = one }, SendMessageOptions.DontRequireReceiver);
-			break;
-		case "send": Find (word[1]).SendMessage (word[2], word.Length > 3 ? Number (word[3]) : null); break;
-		case "show":
-			Find (name);
-			foreach (var g in Engine.objects.Where (g => g.name == name || g.name.StartsWith (name + "/")))
-				Show (g);
-			break;
-		case "prefs": Console.WriteLine ("prefs: " + string.Join (", ", Engine.prefs.Select (p => p.Key + " " + p.Value))); break;
-		default: throw new ArgumentException ("commands: click, press, release, key, wait, hit, send, show, prefs");
+		try {
+			switch (word[0]) {
+			case "click": Find (name).SendMessage ("OnClick", SendMessageOptions.DontRequireReceiver); break;
+			case "press": Find (name).SendMessage ("OnPress", true, SendMessageOptions.DontRequireReceiver); break;
+			case "release": Find (name).SendMessage ("OnPress", false, SendMessageOptions.DontRequireReceiver); break;
+			case "key": Engine.Hold (Enum.Parse<KeyCode> (word[1], true)); break;
+			case "hit":
+				GameObject one = Find (word[1]), other = Find (word[2]);
+				one.SendMessage ("OnCollisionEnter", new Collision { gameObject = other }, SendMessageOptions.DontRequireReceiver);
+				other.SendMessage ("OnCollisionEnter", new Collision { gameObject = one }, SendMessageOptions.DontRequireReceiver);
+				break;
+			case "send": Find (word[1]).SendMessage (word[2], word.Length > 3 ? Number (word[3]) : null); break;
+			case "show":
+				Find (name);
+				foreach (var g in Engine.objects.Where (g => g.name == name || g.name.StartsWith (name + "/")))
+					Show (g);
+				break;
+			case "prefs": Console.WriteLine ("prefs: " + string.Join (", ", Engine.prefs.Select (p => p.Key + " " + p.Value))); break;
+			default: throw new ArgumentException ("commands: click, press, release, key, wait, hit, send, show, prefs");
+			}
+		} catch (Exception e) {
+			Console.WriteLine ("Error: " + e.Message);
 		}
-		Engine.Frame ();
 	}
 
 	static GameObject Find (string name) {

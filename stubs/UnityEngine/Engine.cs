@@ -20,6 +20,7 @@ namespace UnityEngine {
 			objects.Clear ();
 			routines.Clear ();
 			async = null;
+			pending = -1;
 			level = index;
 			Debug.Log ("[scene " + index + " " + scenes[index].name + "]");
 			scenes[index].build ();
@@ -45,8 +46,9 @@ namespace UnityEngine {
 				Frame ();
 		}
 
-		// Start for behaviours not yet started, Update, coroutines, then a pending level load.
-		public static void Frame () {
+		// Start for behaviours not yet started, the host's input (taps reach NGUI in Update), Update,
+		// coroutines, then a pending level load.
+		public static void Frame (System.Action input = null) {
 			time += Time.timeScale / 60.0;
 			var waiting = routines.ToArray ();
 			var now = objects.ToArray ();
@@ -56,6 +58,8 @@ namespace UnityEngine {
 						m.started = true;
 						m.Call ("Start");
 					}
+			if (input != null)
+				input ();
 			foreach (var g in now)
 				foreach (var b in g.components.ToArray ())
 					if (b is MonoBehaviour m && g.activeSelf && m.enabled && m.started)
