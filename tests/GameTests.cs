@@ -122,7 +122,7 @@ public class GameTests : SceneTest {
 		var output = Output (() => Engine.Run (1));
 		Assert.True (Shown ("GameOverPanel"));
 		Assert.Equal (0.5f, Time.timeScale);
-		Assert.Single (output.Split ('\n').Where (line => line.Contains ("GateClosing")));
+		Assert.Single (output.Split ('\n'), line => line.Contains ("GateClosing"));
 	}
 
 	[Fact]
