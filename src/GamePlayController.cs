@@ -185,9 +185,8 @@ public class GamePlayController : MonoBehaviour {
 		else if(tempGO.name == pauseButton.name)
 				{
 				Debug.Log("Pause Button Ad");
-						// Pause only halves speed, but Update skips all health and lose checks
-						// whenever timeScale is not exactly 1.
-						Time.timeScale = 0.5f;
+						// Pause stops game time; the enemies hold their fire until resume.
+						Time.timeScale = 0;
 						if(PlayerPrefs.GetInt("Sound") == 1)
 						{
 								audio.PlayOneShot(gateClosingSound);
@@ -213,6 +212,7 @@ public class GamePlayController : MonoBehaviour {
 				}
 		else if(tempGO.name == mainMenuButton.name)
 				{
+						Time.timeScale = 1;
 						Application.LoadLevel(0);
 			StartCoroutine(Load());
 				}
@@ -247,10 +247,11 @@ public class GamePlayController : MonoBehaviour {
 				else if(tempGO.name == ImageCaptureButton.name)
 				{
 						// Supersize 4 renders the shot at four times screen resolution; the
-						// counter is static, so names restart from Image0 each app run and
-						// overwrite older files.
+						// counter is saved, so a later app run does not overwrite older files.
+						imagecouter = PlayerPrefs.GetInt("ImageCounter");
 						Application.CaptureScreenshot("Image"+imagecouter,4);
 						imagecouter++;
+						PlayerPrefs.SetInt("ImageCounter",imagecouter);
 						
 				}
 	}

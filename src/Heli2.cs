@@ -23,7 +23,7 @@ public class Heli2 : MonoBehaviour {
 	void Update () {
 		// Runs every frame once attacking, so damage is 0.3 per frame and scales with frame rate;
 		// a new flash coroutine also starts each frame.
-		if(HeliAttack)
+		if(HeliAttack && Time.timeScale > 0)
 		{
 			StartCoroutine(HeliFire());
 			AttackTarget();
@@ -74,6 +74,6 @@ public class Heli2 : MonoBehaviour {
 	{
 		Boom.SetActive (true);
 		HeliAttack = false;
-		blast = false;
+		blast = true;
 	}
 }

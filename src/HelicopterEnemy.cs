@@ -23,7 +23,7 @@ public class HelicopterEnemy : MonoBehaviour {
 	void Update () {
 		// Runs every frame once attacking, so damage is 0.3 per frame and a new flash coroutine
 		// starts each frame.
-		if(HeliAttack)
+		if(HeliAttack && Time.timeScale > 0)
 		{
 			StartCoroutine(HeliFire());
 			AttackTarget();
@@ -73,6 +73,6 @@ public class HelicopterEnemy : MonoBehaviour {
 	{
 		Boom.SetActive (true);
 		HeliAttack = false;
-		blast = false;
+		blast = true;
 	}
 }

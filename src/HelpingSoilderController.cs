@@ -33,7 +33,7 @@ public class HelpingSoilderController : MonoBehaviour {
 						if(tempEnemey.Length > 0)
 						{
 								//Change Mode To Attacking
-								targetToAttack = tempEnemey[Random.Range(0,tempEnemey.Length - 1)];
+								targetToAttack = tempEnemey[Random.Range(0,tempEnemey.Length)];
 								selfMode = helperMode.Attacking;
 						}
 						

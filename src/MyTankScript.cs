@@ -4,6 +4,7 @@ using System.Collections;
 public class MyTankScript : MonoBehaviour {
 	public GameObject TankFire;
 	private bool TankAttack;
+	private bool flickering;
 	public GameObject targetToLookAt;
 	public GameObject Blast;
 	public static bool TankBlast;
@@ -18,9 +19,10 @@ public class MyTankScript : MonoBehaviour {
 	}
 	void Update () {
 		// Damage of 0.3 is sent once per frame while attacking, e.g. 18 per second at 60 fps.
-		if (TankAttack) {
+		if (TankAttack && Time.timeScale > 0) {
 			AttackTarget ();
-			StartCoroutine (TankIsAttacking());
+			if (!flickering)
+				StartCoroutine (TankIsAttacking());
 		}
 		// A rocket hit arrives as the Tank2 key set to 1, which is checked every frame.
 		if (PlayerPrefs.GetInt ("Tank2") == 1) {
@@ -35,10 +37,12 @@ public class MyTankScript : MonoBehaviour {
 	}
 	IEnumerator TankIsAttacking ()
 	{
+		flickering = true;
 		yield return new WaitForSeconds (0.2f);
 		TankFire.SetActive (false);
 		yield return new WaitForSeconds (0.2f);
-		TankFire.SetActive (true);
+		TankFire.SetActive (TankAttack);
+		flickering = false;
 	}
 	void AttackTarget ()
 	{
@@ -56,6 +60,6 @@ public class MyTankScript : MonoBehaviour {
 	{
 		TankAttack = false;
 		Blast.SetActive (true);
-		TankBlast = false;
+		TankBlast = true;
 	}
 }

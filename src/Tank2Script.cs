@@ -4,6 +4,7 @@ using System.Collections;
 public class Tank2Script : MonoBehaviour {
 	public GameObject TankFire;
 	private bool TankAttack;
+	private bool flickering;
 	public GameObject targetToLookAt;
 	public GameObject Blast;
 	public static bool TankBlast;
@@ -18,9 +19,10 @@ public class Tank2Script : MonoBehaviour {
 	}
 	void Update () {
 		// While attacking, 0.3 damage goes out every frame, e.g. 18 per second at 60 fps.
-		if (TankAttack) {
+		if (TankAttack && Time.timeScale > 0) {
 			AttackTarget ();
-			StartCoroutine (TankIsAttacking());
+			if (!flickering)
+				StartCoroutine (TankIsAttacking());
 		}
 		// A rocket hit on this tank arrives as the Tank1 key set to 1.
 		if (PlayerPrefs.GetInt ("Tank1") == 1) {
@@ -35,10 +37,12 @@ public class Tank2Script : MonoBehaviour {
 	}
 	IEnumerator TankIsAttacking ()
 	{
+		flickering = true;
 		yield return new WaitForSeconds (0.2f);
 		TankFire.SetActive (false);
 		yield return new WaitForSeconds (0.2f);
-		TankFire.SetActive (true);
+		TankFire.SetActive (TankAttack);
+		flickering = false;
 	}
 	void AttackTarget ()
 	{
@@ -57,6 +61,6 @@ public class Tank2Script : MonoBehaviour {
 	{
 		TankAttack = false;
 		Blast.SetActive (true);
-		TankBlast = false;
+		TankBlast = true;
 	}
 }

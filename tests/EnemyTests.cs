@@ -38,6 +38,7 @@ public class EnemyTests : SceneTest {
 		Engine.Run (1);
 		Assert.Equal (new[] { player1, player2, player4 }, new[] { Bar ("Player1Bar"), Bar ("Player2Bar"), Bar ("Player4Bar") });
 		Assert.True (Shown ("Heli1/Boom") && Shown ("Heli2/Boom") && Shown ("Tank1/Blast") && Shown ("Tank2/Blast"));
+		Assert.True (Tank2Script.TankBlast && MyTankScript.TankBlast);
 	}
 
 	[Fact]

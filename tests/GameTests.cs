@@ -23,16 +23,17 @@ public class GameTests : SceneTest {
 	}
 
 	[Fact]
-	public void PauseFreezesHealthAndResumeOpensTheGate () {
+	public void PauseStopsTheAttackAndResumeOpensTheGate () {
+		Engine.Run (3.5f);
 		Click ("Pause");
-		Assert.Equal (0.5f, Time.timeScale);
+		Assert.Equal (0, Time.timeScale);
 		Assert.True (Shown ("PausePanel"));
-		Get ("GamePlayController").SendMessage ("Player3Damaged", 50f);
-		Engine.Frame ();
-		Assert.Equal (1, Bar ("Player3Bar"));
+		float player1 = Bar ("Player1Bar");
+		Engine.Run (10);
 		Click ("Resume");
 		Assert.True (Shown ("OpenGate") && !Shown ("PausePanel"));
-		Assert.Equal (0.5f, Bar ("Player3Bar"));
+		Assert.Equal (player1, Bar ("Player1Bar"), 2);
+		Assert.False (Shown ("GameOverPanel"));
 	}
 
 	[Fact]
@@ -41,8 +42,10 @@ public class GameTests : SceneTest {
 		Click ("Replay");
 		Assert.Equal ("Game2_new", Application.loadedLevelName);
 		Assert.NotSame (before, Get ("GamePlayController"));
+		Click ("Pause");
 		Click ("MainMenu");
 		Assert.Equal (0, Application.loadedLevel);
+		Assert.Equal (1, Time.timeScale);
 	}
 
 	[Fact]
