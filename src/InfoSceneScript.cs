@@ -61,7 +61,7 @@ public class InfoSceneScript : MonoBehaviour {
 	/// txtStory already holds.
 	/// </summary>
 	IEnumerator TypeText() {
-		foreach(char letter in text.ToCharArray()) {
+		foreach(char letter in text) {
 			txtStory.text += letter;
 			yield return new WaitForSeconds(0.1f);
 		}
@@ -165,7 +165,7 @@ public class InfoSceneScript : MonoBehaviour {
 	/// Last step of the chain. Leaving the briefing happens only through btnGo.
 	/// </summary>
 	IEnumerator Typing() {
-		foreach(char letter in text2.ToCharArray()) {
+		foreach(char letter in text2) {
 			txtGo.text += letter;
 			yield return new WaitForSeconds(0.1f);
 		}
