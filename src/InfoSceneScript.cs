@@ -12,7 +12,7 @@ public class InfoSceneScript : MonoBehaviour {
 	public GameObject imgRed, help, imgjoypad, imgFire, imgZoom, imgGunChange, imgPause, imgMap, hand;
 	public Text txtStory;
 	public Text txtGo;
-	private string text, text2;
+	private string storyText, goText;
 	public GameObject storypanel, scenePanel, gamePanel, bravoPanel;
 	public GameObject loading, loading2, loading3, loading4;
 
@@ -29,8 +29,8 @@ public class InfoSceneScript : MonoBehaviour {
 		// Two chains run side by side from here: the p1..p4 reveal (2, 1.5 and 1 seconds apart)
 		// and the story typing.
 		p1.SetActive (true);
-		StartCoroutine (wait ());
-		text = "Welcome Alpha, Julie, Bravo, Charlie...\n I am sending you all on a mission. Listen Carefully!!!";
+		StartCoroutine (waitP2 ());
+		storyText = "Welcome Alpha, Julie, Bravo, Charlie...\n I am sending you all on a mission. Listen Carefully!!!";
 		StartCoroutine (TypeText ());
 	}
 
@@ -39,19 +39,19 @@ public class InfoSceneScript : MonoBehaviour {
 	
 	}
 
-	IEnumerator wait(){
+	IEnumerator waitP2(){
 		yield return new WaitForSeconds(2);
 		p2.SetActive (true);
-		StartCoroutine (wait2 ());
+		StartCoroutine (waitP3 ());
 	}
 
-	IEnumerator wait2(){
+	IEnumerator waitP3(){
 		yield return new WaitForSeconds (1.5f);
 		p3.SetActive (true);
-		StartCoroutine (wait3 ());
+		StartCoroutine (waitP4 ());
 	}
 
-	IEnumerator wait3(){
+	IEnumerator waitP4(){
 		yield return new WaitForSeconds (1);
 		p4.SetActive (true);
 	}
@@ -61,7 +61,7 @@ public class InfoSceneScript : MonoBehaviour {
 	/// txtStory already holds.
 	/// </summary>
 	IEnumerator TypeText() {
-		foreach(char letter in text) {
+		foreach(char letter in storyText) {
 			txtStory.text += letter;
 			yield return new WaitForSeconds(0.1f);
 		}
@@ -156,8 +156,8 @@ public class InfoSceneScript : MonoBehaviour {
 		yield return new WaitForSeconds (1);
 		gamePanel.SetActive (false);
 		bravoPanel.SetActive (true);
-		// Must be set before Typing starts, because Typing reads text2 when it begins.
-		text2 = "Go for it and Save Your Country. Best of Luck!";
+		// Must be set before Typing starts, because Typing reads goText when it begins.
+		goText = "Go for it and Save Your Country. Best of Luck!";
 		StartCoroutine (Typing());
 	}
 
@@ -165,7 +165,7 @@ public class InfoSceneScript : MonoBehaviour {
 	/// Last step of the chain. Leaving the briefing happens only through btnGo.
 	/// </summary>
 	IEnumerator Typing() {
-		foreach(char letter in text2) {
+		foreach(char letter in goText) {
 			txtGo.text += letter;
 			yield return new WaitForSeconds(0.1f);
 		}
