@@ -29,11 +29,11 @@ public class HelpingSoilderController : MonoBehaviour {
 				if(selfMode == helperMode.Searching)
 				{
 						//Search For Enemy
-						GameObject[] tempEnemey = GameObject.FindGameObjectsWithTag("Wave1");
-						if(tempEnemey.Length > 0)
+						GameObject[] tempEnemies = GameObject.FindGameObjectsWithTag("Wave1");
+						if(tempEnemies.Length > 0)
 						{
 								//Change Mode To Attacking
-								targetToAttack = tempEnemey[Random.Range(0,tempEnemey.Length)];
+								targetToAttack = tempEnemies[Random.Range(0,tempEnemies.Length)];
 								selfMode = helperMode.Attacking;
 						}
 						
