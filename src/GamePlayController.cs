@@ -99,7 +99,7 @@ public class GamePlayController : MonoBehaviour {
 		public GameObject ImageCaptureButton;
 		public AudioSource[] audioListener;
 
-		private static int imagecouter =0;
+		private static int imageCounter =0;
 	
 	/// <summary>
 	/// NGUI click handler; buttons are told apart by name, so two watched buttons sharing a name
@@ -248,10 +248,10 @@ public class GamePlayController : MonoBehaviour {
 				{
 						// Supersize 4 renders the shot at four times screen resolution; the
 						// counter is saved, so a later app run does not overwrite older files.
-						imagecouter = PlayerPrefs.GetInt("ImageCounter");
-						Application.CaptureScreenshot("Image"+imagecouter,4);
-						imagecouter++;
-						PlayerPrefs.SetInt("ImageCounter",imagecouter);
+						imageCounter = PlayerPrefs.GetInt("ImageCounter");
+						Application.CaptureScreenshot("Image"+imageCounter,4);
+						imageCounter++;
+						PlayerPrefs.SetInt("ImageCounter",imageCounter);
 						
 				}
 	}
